@@ -32,12 +32,17 @@ public class GeneratePoints : MonoBehaviour
     public AnimationClip[] RunAnimationDuck;
     public AnimationClip[] runAnimationList;
     public Timer timer;
+    /// <summary>
+    /// The spawn mode that Start repeats: WalkOnAtATime, WalkAndRun or WalkAndfasttiger.
+    /// </summary>
+    public string generateMode = "WalkOnAtATime";
 
     private int totalObjs2Gen;
     private int totalGeneratedObjs;
 
     void Start()
     {
+        InvokeRepeating(generateMode, 1f, 3f);
     }
 
     void Update()

@@ -32,6 +32,12 @@ public class RandomWalk : MonoBehaviour
 
         positionFrom1StTime = transform.position;
 
+        // Picks its first point at once, or after a wait at the start point when isPause1stTime.
+        wasPause = true;
+        if (isPause1stTime)
+        {
+            Pause();
+        }
     }
    
     void Update()
@@ -42,5 +48,38 @@ public class RandomWalk : MonoBehaviour
             Time.timeScale = 1;
         
         Time.fixedDeltaTime = 0.02F * Time.timeScale;
+
+        if (status.isHit)
+            return;
+
+        if (wasPause)
+        {
+            timeToWaitBeforeNextMove -= Time.deltaTime;
+            if (timeToWaitBeforeNextMove > 0)
+                return;
+            // Next point: anywhere within timethink of the start point, on the ground plane.
+            wasPause = false;
+            targetPosition = positionFrom1StTime + new Vector3(Random.Range(-timethink, timethink), 0, Random.Range(-timethink, timethink));
+            PlayAnimation(walkAnimation);
+        }
+
+        Myself.position = Vector3.MoveTowards(Myself.position, targetPosition, Speed * Time.deltaTime);
+        if (Myself.position == targetPosition)
+        {
+            Pause();
+        }
+    }
+
+    void Pause()
+    {
+        wasPause = true;
+        timeToWaitBeforeNextMove = Random.Range(delayAtPatrolPointMin, delayAtPatrolPointMin * 2);
+        PlayAnimation(patrolIdleAnimationList);
+    }
+
+    void PlayAnimation(AnimationClip[] list)
+    {
+        currentAnimationName = list[Random.Range(0, list.Length)].name;
+        animation.CrossFade(currentAnimationName);
     }
 }

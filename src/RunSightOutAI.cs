@@ -36,13 +36,12 @@ public class RunSightOutAI : MonoBehaviour {
 		}
 	}
 	
-	/// <summary>
-	/// Sets no destination, so calls have no effect beyond the empty check.
-	/// </summary>
 	void GoNextDestination () {
 		
 		if (patrolPoint.Length == 0) {			
 			return;
 		}
+		navAgent.destination = patrolPoint[destiPoint].position;
+		destiPoint = (destiPoint + 1) % patrolPoint.Length;
 	}
 }
