@@ -39,9 +39,8 @@ public class LevelController : MonoBehaviour {
 			
 		void LevelStatus(){
 
-		// Only an exact match counts, so totalEnemy must equal the number of targets that raise
-		// totalKilled; any overshoot never completes.
-		if (totalKilled == totalEnemy && !Timer.gameOver) {
+		// Completes once the kills reach totalEnemy, overshoot included.
+		if (totalKilled >= totalEnemy && !Timer.gameOver) {
 						Debug.Log("yahoooo level completed" );
 
 					// Progress is saved before the panel shows, so the next level unlocks even if

@@ -43,13 +43,12 @@ public class LevelScript : MonoBehaviour {
 
 			if (GUI.Button (new Rect(200, 200, 150, 110), string.Empty, level1)) {
 				ButtonSound ();
-				levelNumber = 1;
+				LevelOnClick.currentLevelNo = 1;
 				Application.LoadLevel ("1");
 			}
 
-			// Uses LevelN keys and the GamePlay scene, not the clearLvlN keys and numbered scenes
-			// of LevelOnClick.
-			if (PlayerPrefs.GetInt ("Level2") == 0) {
+			// Level N opens once clearLvl(N-1) is set, as in LevelOnClick.
+			if (PlayerPrefs.GetInt ("clearLvl1") == 0) {
 			// Locked icons sit on a 3-column grid at x 200, 450, 700 while unlocked buttons use
 			// other positions and sizes.
 			GUI.DrawTexture (new Rect (450, originalHeight/2-180, 150,110), lockTexture);
@@ -57,78 +56,78 @@ public class LevelScript : MonoBehaviour {
 			} else {
 				if (GUI.Button (new Rect (originalWidth-340, originalHeight / 2-50, 100,90), string.Empty, level2)) {
 					ButtonSound();
-						levelNumber = 2;
-						Application.LoadLevel ("GamePlay");
+						LevelOnClick.currentLevelNo = 2;
+						Application.LoadLevel ("2");
 				}
 			}
 		
-			if (PlayerPrefs.GetInt ("Level3") == 0) {
+			if (PlayerPrefs.GetInt ("clearLvl2") == 0) {
 			GUI.DrawTexture (new Rect (700, originalHeight/2-180, 150,110), lockTexture);
 			} else {
 				if (GUI.Button (new Rect (originalWidth-220, originalHeight/2-50, 100,90), string.Empty, level3)) {
 					ButtonSound ();
-						levelNumber = 3;
-						Application.LoadLevel ("GamePlay");
+						LevelOnClick.currentLevelNo = 3;
+						Application.LoadLevel ("3");
 				}
 			}
 		
-			if (PlayerPrefs.GetInt ("Level4") == 0) {
+			if (PlayerPrefs.GetInt ("clearLvl3") == 0) {
 			GUI.DrawTexture (new Rect (200, 360, 150,110), lockTexture);
 			} else {
 				if (GUI.Button (new Rect (originalWidth-460, originalHeight/2+50, 100,90), string.Empty, level4)) {
 					ButtonSound ();
-						levelNumber = 4;
-						Application.LoadLevel ("GamePlay");
+						LevelOnClick.currentLevelNo = 4;
+						Application.LoadLevel ("4");
 				}
 			}
 		
-			if (PlayerPrefs.GetInt ("Level5") == 0) {
+			if (PlayerPrefs.GetInt ("clearLvl4") == 0) {
 			GUI.DrawTexture (new Rect (450, 360, 150,110), lockTexture);
 			} else {
 				if (GUI.Button (new Rect (originalWidth-340, originalHeight/2+50, 100,90), string.Empty, level5)) {
 					ButtonSound ();
-						levelNumber = 5;
-						Application.LoadLevel ("GamePlay");
+						LevelOnClick.currentLevelNo = 5;
+						Application.LoadLevel ("5");
 				}
 			}
 		
-			if (PlayerPrefs.GetInt ("Level6") == 0) {
+			if (PlayerPrefs.GetInt ("clearLvl5") == 0) {
 			GUI.DrawTexture (new Rect (700, 360, 150,110), lockTexture);
 			} else {
 				if (GUI.Button (new Rect (originalWidth-220, originalHeight/2+50, 100,90), string.Empty, level6)) {
 					ButtonSound ();
-						levelNumber = 6;
-						Application.LoadLevel ("GamePlay");
+						LevelOnClick.currentLevelNo = 6;
+						Application.LoadLevel ("6");
 				}
 			}
 		
-			if (PlayerPrefs.GetInt ("Level7") == 0) {
+			if (PlayerPrefs.GetInt ("clearLvl6") == 0) {
 			GUI.DrawTexture (new Rect (200, 520, 150,110), lockTexture);
 			} else {
 				if (GUI.Button (new Rect (originalWidth-460, originalHeight/2+150, 100,90), string.Empty, level7)) {
 					ButtonSound ();
-						levelNumber = 7;
-						Application.LoadLevel ("GamePlay");
+						LevelOnClick.currentLevelNo = 7;
+						Application.LoadLevel ("7");
 				}
 			}
 		
-			if (PlayerPrefs.GetInt ("Level8") == 0) {
+			if (PlayerPrefs.GetInt ("clearLvl7") == 0) {
 			GUI.DrawTexture (new Rect (450, 520, 150,110), lockTexture);
 			} else {
 				if (GUI.Button (new Rect (originalWidth-340,  originalHeight/2+150, 100,90), string.Empty, level8)) {
 					ButtonSound ();
-						levelNumber = 8;
-						Application.LoadLevel ("GamePlay");
+						LevelOnClick.currentLevelNo = 8;
+						Application.LoadLevel ("8");
 				}
 			}
 		
-			if (PlayerPrefs.GetInt ("Level9") == 0) {
+			if (PlayerPrefs.GetInt ("clearLvl8") == 0) {
 			GUI.DrawTexture (new Rect (700, 520, 150,110), lockTexture);
 			} else {
 				if (GUI.Button (new Rect (originalWidth-220,    originalHeight/2+150, 100,90), string.Empty, level9)) {
 					ButtonSound ();
-						levelNumber = 9;
-						Application.LoadLevel ("GamePlay");
+						LevelOnClick.currentLevelNo = 9;
+						Application.LoadLevel ("9");
 				}
 			}
 		
@@ -140,8 +139,7 @@ public class LevelScript : MonoBehaviour {
 		GUI.matrix = svMat;
 	}
 	private void ButtonSound() {
-		// Sound key 0 means sound on here; MainOnClick stores its own setting under lowercase
-		// sound with 1 meaning off.
+		// Sound key 0 means sound on; MainOnClick stores the same setting, 1 meaning off.
 		if (PlayerPrefs.GetInt ("Sound") == 0) {
 				audio.PlayOneShot (btnSoundClip);
 		}

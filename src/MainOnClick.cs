@@ -18,8 +18,8 @@ public class MainOnClick : MonoBehaviour {
 		controll = GameObject.Find("Controll");
 		heyzObj = controll.GetComponent<HeyzapAdding>();
 
-		// Lowercase sound key: 1 shows the off button, anything else shows the on button.
-		if (PlayerPrefs.GetInt ("sound") == 1) {
+		// Sound key: 1 shows the off button, anything else shows the on button.
+		if (PlayerPrefs.GetInt ("Sound") == 1) {
 						soundOff.SetActive (true);
 			soundOn.SetActive (false);
 				} else {
@@ -37,11 +37,11 @@ public class MainOnClick : MonoBehaviour {
 				} else if (name == "btn_rate") {
 						Application.OpenURL ("https://play.google.com/store/apps/developer?id=Example+Developer");
 				}  else if (name == "btnsound_on") {
-						PlayerPrefs.SetInt ("sound", 1);
+						PlayerPrefs.SetInt ("Sound", 1);
 			soundOn.SetActive(false);
 			soundOff.SetActive(true);
 				} else if (name == "btnsound_off") {
-						PlayerPrefs.SetInt ("sound", 0);
+						PlayerPrefs.SetInt ("Sound", 0);
 			soundOff.SetActive (false);
 			soundOn.SetActive (true);
 				}

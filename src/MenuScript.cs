@@ -76,7 +76,7 @@ public class MenuScript : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("Sound")==0) {
 				audio.PlayOneShot(btnSoundClip);
 			}
-			Application.OpenURL(string.Empty);
+			Application.OpenURL("https://play.google.com/store/apps/developer?id=Example+Developer");
 			
 		}
 		
@@ -85,7 +85,7 @@ public class MenuScript : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("Sound")==0) {
 				audio.PlayOneShot(btnSoundClip);
 			}
-			Application.OpenURL(string.Empty);
+			Application.OpenURL("https://play.google.com/store/apps/developer?id=Example+Developer");
 			
 		}
 		

@@ -107,9 +107,7 @@ public class OnClickClass : MonoBehaviour {
 			}
 			else if(LevelOnClick.currentLevelNo==9){
 				Application.LoadLevel("10");
-				// After level 9 the second call overrides the first and reloads the current scene;
-				// currentLevelNo stays 9.
-				Application.LoadLevel(Application.loadedLevel);
+				LevelOnClick.currentLevelNo++;
 			}
 				
 

@@ -15,8 +15,7 @@ public class RunAI : MonoBehaviour {
 		
 		navAgent = GetComponent<NavMeshAgent>();
 		
-		// Without braking the agent overshoots, so remainingDistance rarely equals the 0.5 checked
-		// in Update.
+		// Without braking the agent keeps its speed; Update moves on once it is within 0.5.
 		navAgent.autoBraking = false;
 
 		navAgent.speed = 5;
@@ -26,7 +25,7 @@ public class RunAI : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-			if(navAgent.remainingDistance ==0.5f){
+			if(navAgent.remainingDistance <0.5f){
 			GoNextDestination();
 			}
 		

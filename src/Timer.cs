@@ -48,7 +48,7 @@ public class Timer : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Levels 0 and 10 leave maxTime at 0, so time runs out at once.
+	/// Level 0 leaves maxTime at 0, so time runs out at once.
 	/// </summary>
 	public void LevelTime(){
 
@@ -76,7 +76,7 @@ public class Timer : MonoBehaviour {
 		else if (LevelOnClick.currentLevelNo == 8) {
 			maxTime=60;
 		}
-		else if (LevelOnClick.currentLevelNo == 9) {
+		else if (LevelOnClick.currentLevelNo == 9 || LevelOnClick.currentLevelNo == 10) {
 			maxTime=60;
 		}
 
