@@ -48,7 +48,10 @@ public static class Program
 				EngineHost.Frame();
 				break;
 			case "fire":
-				Transform gun = GameObject.FindGameObjectWithTag("Gun").transform;
+				GameObject gunObject = GameObject.FindGameObjectWithTag("Gun");
+				if (gunObject == null)
+					throw new ArgumentException("no gun in this scene");
+				Transform gun = gunObject.transform;
 				gun.forward = word.Length > 1 ? Find(word[1]).transform.position - gun.position : new Vector3(0, 0, 1);
 				EngineHost.PullTrigger();
 				EngineHost.Frame();
@@ -63,7 +66,7 @@ public static class Program
 				throw new ArgumentException("unknown command");
 			}
 		} catch (Exception e) {
-			EngineHost.Log("skipped '" + line + "': " + (e is NullReferenceException ? "no gun in this scene" : e.Message));
+			EngineHost.Log("skipped '" + line + "': " + (e is IndexOutOfRangeException ? "a value is missing" : e.Message));
 		}
 	}
 
