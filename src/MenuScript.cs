@@ -26,13 +26,13 @@ public class MenuScript : MonoBehaviour {
 		// Restores time, since leaving a level may come from a frozen panel.
 		Time.timeScale=1;
 		isplaying = false;
+		gameMusic = gameObject;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 
-		// Music key 0 leaves music alone; any other value stops gameMusic, which must be assigned
-		// or this throws.
+		// Music key 0 leaves music alone; any other value stops the menu's own audio source.
 		if (PlayerPrefs.GetInt ("Music") == 0) {
 			if(!isplaying){
 				isplaying=true;

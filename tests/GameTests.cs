@@ -176,9 +176,11 @@ public class GameTests
 		Assert.Equal(1, Said("sound: click"));
 
 		PlayerPrefs.SetInt("Sound", 1);
+		PlayerPrefs.SetInt("Music", 1);
 		EngineHost.Start("Main");
 		Play("press 800 100");
 		Assert.Equal(0, Said("sound: click"));
+		Assert.DoesNotContain(EngineHost.Output, l => l.StartsWith("exception:"));
 	}
 
 	[Fact]
