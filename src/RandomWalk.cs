@@ -15,7 +15,7 @@ public class RandomWalk : MonoBehaviour
     public AnimationClip[] patrolIdleAnimationList;
 
     private string currentAnimationName;
-    private int timethink = 10;
+    private int walkRadius = 10;
 
     private float timeToWaitBeforeNextMove;
     private bool isPause1stTime = true;
@@ -57,9 +57,9 @@ public class RandomWalk : MonoBehaviour
             timeToWaitBeforeNextMove -= Time.deltaTime;
             if (timeToWaitBeforeNextMove > 0)
                 return;
-            // Next point: anywhere within timethink of the start point, on the ground plane.
+            // Next point: anywhere within walkRadius of the start point, on the ground plane.
             wasPause = false;
-            targetPosition = positionFrom1StTime + new Vector3(Random.Range(-timethink, timethink), 0, Random.Range(-timethink, timethink));
+            targetPosition = positionFrom1StTime + new Vector3(Random.Range(-walkRadius, walkRadius), 0, Random.Range(-walkRadius, walkRadius));
             PlayAnimation(walkAnimation);
         }
 
