@@ -59,7 +59,7 @@ public class MainOnClick : MonoBehaviour {
 						Application.Quit ();
 				} else if (name == "btn_no") 
 				{
-						print (name); ;
+						print (name);
 						exitPanel.SetActive (false);
 						menuPanel.SetActive (true);
 				}
