@@ -6,12 +6,10 @@ using System;
 /// <remarks>See: http://docs.unity3d.com/Documentation/Manual/PluginsForIOS.html</remarks>
 public sealed class MonoPInvokeCallbackAttribute : Attribute
 {
-#pragma warning disable 0660, 0661
     /// <summary>
     /// The delegate type is accepted but not stored. Nothing in this class reads it.
     /// </summary>
     public MonoPInvokeCallbackAttribute(Type type)
-#pragma warning restore 0660, 0661
     {
     }
 }
